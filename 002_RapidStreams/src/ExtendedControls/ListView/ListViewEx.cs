@@ -131,8 +131,14 @@ namespace RapidStreams.ExtendedControls.ListView
                 if (dropIndex > this.SelectedItems[0].Index) dropIndex++;
                 ArrayList insertItems = new ArrayList(this.SelectedItems.Count);
                 // Clones are inserted, because an item already in the list cannot be added to it
-                // again; the originals stay selected so they can be removed afterwards.
-                foreach (ListViewItem item in this.SelectedItems) insertItems.Add(item.Clone());
+                // again; the originals stay selected so they can be removed afterwards. Mono's
+                // Clone copies the selection too, so it is cleared on each clone.
+                foreach (ListViewItem item in this.SelectedItems)
+                {
+                    ListViewItem clone = (ListViewItem)item.Clone();
+                    clone.Selected = false;
+                    insertItems.Add(clone);
+                }
                 // Inserting in reverse at the same index keeps the selected items in their
                 // original relative order.
                 for (int i = insertItems.Count - 1; i >= 0; i--)
