@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Excavator.Classes;
 using Excavator.Forms;
 using RapidStreams;
-using RapidStreams.Enumerations;
 
 namespace Excavator
 {
