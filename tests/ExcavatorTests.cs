@@ -75,6 +75,7 @@ namespace Tests
             MakeFile("site/sub/a.txt");
             MakeFile("site/sub/deep/b");
             string loose = MakeFile("loose.txt");
+            ApplicationInfo<StoredSettings>.Instance.Preferences = new StoredSettings { AutoRenameDugFiles = true };
 
             Drop("digupDropArea", Path.Combine(folder, "site"), loose);
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using RapidStreams;
 using RapidStreams.WindowsSubSystems;
 using Xunit;
@@ -47,9 +48,14 @@ namespace Tests
                 new WindowsFileOperations.FileRenameArgs { OriginalFilename = b, NewFilename = a }
             };
 
-            Assert.True(new WindowsFileOperations().ExecuteBatchRename(items));
+            var operations = new WindowsFileOperations();
+            Assert.True(operations.ExecuteBatchRename(items));
             Assert.Equal("a", File.ReadAllText(Path.Combine(folder, "c.txt")));
             Assert.Equal("b", File.ReadAllText(a));
+
+            string moved = Directory.CreateDirectory(Path.Combine(folder, "moved")).FullName;
+            Assert.True(operations.MoveToFolder(new List<string> { a, Path.Combine(folder, "c.txt") }, moved));
+            Assert.Equal(new[] { "a.txt", "c.txt" }, Directory.GetFiles(moved).Select(Path.GetFileName).OrderBy(n => n));
         }
 
         [Fact]

@@ -19,7 +19,8 @@ namespace Tests
                 var e = new DragEventArgs(data, 0, point.X, point.Y, DragDropEffects.All, DragDropEffects.None);
                 OnDragEnter(e);
                 OnDragOver(e);
-                OnDragDrop(e);
+                if (e.Effect != DragDropEffects.None)
+                    OnDragDrop(e);
             }
 
             public void ClickColumn(int column)
@@ -64,6 +65,11 @@ namespace Tests
             Assert.Equal(new[] { "/a/1", "/z/2" }, dropped.Files);
             Assert.Same(listView.Items[1], dropped.ListViewItem);
             Assert.Equal(1, layoutChanges);
+
+            dropped = null;
+            listView.EnableFileDrops = false;
+            listView.Drop(new DataObject(DataFormats.FileDrop, new[] { "/a/1" }), listView.Items[1]);
+            Assert.Null(dropped);
         }
 
         [Fact]
@@ -77,6 +83,9 @@ namespace Tests
             Assert.Equal("some text", dropped.Text);
             Assert.Same(listView.Items[2], dropped.ListViewItem);
             Assert.Equal(1, layoutChanges);
+
+            listView.Drop(new DataObject(DataFormats.Rtf, @"{\rtf1 rich} "), listView.Items[2]);
+            Assert.Equal(@"{\rtf1 rich}", dropped.Text);
         }
 
         [Fact]
@@ -93,7 +102,7 @@ namespace Tests
         }
 
         [Fact]
-        public void ColumnClickSortsAndTogglesOnTheFirstColumn()
+        public void ColumnClickSortsAndTogglesOnTheSameColumn()
         {
             ListViewColumnSortedEventArgs sorted = null;
             listView.ColumnSorted += (s, e) => sorted = e;
@@ -110,6 +119,10 @@ namespace Tests
             Assert.Equal(new[] { "c", "b", "A" }, Names());
             Assert.Equal(1, sorted.Column);
             Assert.Equal(SortOrder.Ascending, sorted.SortOrder);
+
+            listView.ClickColumn(1);
+            Assert.Equal(new[] { "A", "b", "c" }, Names());
+            Assert.Equal(SortOrder.Descending, sorted.SortOrder);
         }
     }
 }

@@ -3,8 +3,8 @@
  * where DllImport("shell32.dll") loads this library as libshell32.so beside RapidStreams.dll.
  * It holds only SHFileOperation, and of that only what WindowsFileOperations calls, done for real
  * with rename(2):
- *   FO_MOVE: every item of the double-null-terminated pFrom list into the folder pTo;
- *   FO_RENAME with FOF_MULTIDESTFILES: each pFrom item to the pTo item at the same position.
+ *   FO_MOVE: every item of the double-null-terminated pFrom list into the folder pTo, or with
+ *   FOF_MULTIDESTFILES to the pTo item at the same position (the lists must be as long).
  * On a name collision FOF_RENAMEONCOLLISION gives the item the name "Copy #N of NAME"; without it
  * the item stays where it is. There is no dialog: any item that can't be moved sets
  * fAnyOperationsAborted, and the call returns non-zero.
@@ -16,7 +16,6 @@
 #include <sys/stat.h>
 
 #define FO_MOVE 0x0001
-#define FO_RENAME 0x0004
 #define FOF_MULTIDESTFILES 0x0001
 #define FOF_RENAMEONCOLLISION 0x0008
 
@@ -47,6 +46,14 @@ static const wchar16 *next_item(const wchar16 *item, char *out, size_t size)
     return item + length + 1;
 }
 
+static int count_items(const wchar16 *list)
+{
+    int count = 0;
+    for (; list && *list; count++)
+        while (*list++) ;
+    return count;
+}
+
 static int exists(const char *path)
 {
     struct stat st;
@@ -72,14 +79,15 @@ int SHFileOperation(SHFILEOPSTRUCT *op)
 {
     char source[PATH_MAX], target[PATH_MAX * 2], folder[PATH_MAX];
     const wchar16 *from = op->pFrom, *to = op->pTo;
-    int failed = 0;
+    int failed = 0, sources = count_items(from);
+    int each = op->fFlags & FOF_MULTIDESTFILES;
 
-    if (op->wFunc != FO_MOVE && !(op->wFunc == FO_RENAME && (op->fFlags & FOF_MULTIDESTFILES)))
+    if (op->wFunc != FO_MOVE || (each && count_items(to) != sources))
         return 1;
-    if (op->wFunc == FO_MOVE) next_item(op->pTo, folder, sizeof folder);
+    if (!each) next_item(op->pTo, folder, sizeof folder);
     while (from && *from) {
         from = next_item(from, source, sizeof source);
-        if (op->wFunc == FO_MOVE) {
+        if (!each) {
             const char *slash = strrchr(source, '/');
             snprintf(target, sizeof target, "%s/%s", folder, slash ? slash + 1 : source);
         } else {

@@ -175,7 +175,6 @@ namespace Excavator.Forms
                                                  {
                                                      Flags = {RenameOnCollision = autoCollisionRename}
                                                  };
-            hyrdaOps.Flags.RenameOnCollision = true;
 
             if (hyrdaOps.MoveToFolder(files, dumpSite))
             {

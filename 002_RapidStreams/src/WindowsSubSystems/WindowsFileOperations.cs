@@ -129,6 +129,7 @@ namespace RapidStreams.WindowsSubSystems
 			FileOperationFunction = FileOperationFunctions.Move;
 			pFrom = ConvertFilesList( items );
 			// This is a Move with one destination, so every source ends up inside this folder.
+			Flags.MultiDestinationFiles = false;
 			DestinationFolder = destinationFolder;
 			return Execute();
 		}
@@ -154,9 +155,10 @@ namespace RapidStreams.WindowsSubSystems
 			}
 			pFrom = origNames;
 			pTo = newNames;
-			FileOperationFunction = FileOperationFunctions.Rename;
-			// This is set on the shared Flags object, so it stays on for every later operation on
-			// this instance.
+			// The shell's rename takes one item a call, so the pairs go as a Move with one
+			// destination file for each source.
+			FileOperationFunction = FileOperationFunctions.Move;
+			// This is set on the shared Flags object, so it stays on until MoveToFolder clears it.
 			Flags.MultiDestinationFiles = true;
 			return Execute();
 		}

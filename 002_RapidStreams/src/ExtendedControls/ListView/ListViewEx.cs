@@ -105,7 +105,9 @@ namespace RapidStreams.ExtendedControls.ListView
             }
             else if (DragFunction.Equals(DragFunctionanlity.TextDrop))
             {
-                string data = e.Data.GetData(DataFormats.Text, true) as string;
+                // Drag-over also takes RTF and HTML as text, so those are read when plain text is
+                // absent.
+                string data = (e.Data.GetData(DataFormats.Text, true) ?? e.Data.GetData(DataFormats.Rtf) ?? e.Data.GetData(DataFormats.Html)) as string;
                 ListViewTextDroppedEventArgs eArgs = new ListViewTextDroppedEventArgs
                 {
                     Text = data.Trim(),
@@ -158,7 +160,7 @@ namespace RapidStreams.ExtendedControls.ListView
 
         protected override void OnDragOver(DragEventArgs e)
         {
-            if (e.Data.GetDataPresent(DataFormats.FileDrop))
+            if (EnableFileDrops && e.Data.GetDataPresent(DataFormats.FileDrop))
             {
                 e.Effect = DragDropEffects.Copy;
                 DragFunction = DragFunctionanlity.FileDrop;
@@ -198,7 +200,7 @@ namespace RapidStreams.ExtendedControls.ListView
                     e.Effect = DragDropEffects.None;
                 }
             }
-            else if (e.Data.GetDataPresent(DataFormats.Text) || e.Data.GetDataPresent(DataFormats.Rtf) || e.Data.GetDataPresent(DataFormats.Html))
+            else if (EnableTextDrops && (e.Data.GetDataPresent(DataFormats.Text) || e.Data.GetDataPresent(DataFormats.Rtf) || e.Data.GetDataPresent(DataFormats.Html)))
             {
                 e.Effect = DragDropEffects.Copy;
                 DragFunction = DragFunctionanlity.TextDrop;
@@ -213,8 +215,6 @@ namespace RapidStreams.ExtendedControls.ListView
         protected override void OnDragEnter(DragEventArgs e)
         {
             base.OnDragEnter(e);
-            // The && binds tighter than ||, so RTF or HTML data is accepted as Copy even when
-            // EnableTextDrops is false.
             if (EnableFileDrops && e.Data.GetDataPresent(DataFormats.FileDrop))
                 e.Effect = DragDropEffects.Copy;
             else if (EnableItemReordering && reorderInitiated==true && e.Data.GetDataPresent(DataFormats.Text))
@@ -223,7 +223,7 @@ namespace RapidStreams.ExtendedControls.ListView
                 e.Effect = (data.CompareTo(Reorder) == 0) ? DragDropEffects.Move : DragDropEffects.None;
             }
 
-            else if (EnableTextDrops && e.Data.GetDataPresent(DataFormats.Text) || e.Data.GetDataPresent(DataFormats.Rtf) || e.Data.GetDataPresent(DataFormats.Html))
+            else if (EnableTextDrops && (e.Data.GetDataPresent(DataFormats.Text) || e.Data.GetDataPresent(DataFormats.Rtf) || e.Data.GetDataPresent(DataFormats.Html)))
                 e.Effect = DragDropEffects.Copy;
         }
         
@@ -241,13 +241,12 @@ namespace RapidStreams.ExtendedControls.ListView
         protected override void OnColumnClick(ColumnClickEventArgs e)
         {
             base.OnColumnClick(e);
-            // A fresh sorter is made on every click, so its SortColumn is its own initial value
-            // and the previous column is not remembered here; only PersistentSortOrder carries
-            // over between clicks.
-            _lvwColumnSorter = new ListViewColumnSorter();
+            // The sorter is kept between clicks, so its SortColumn is the column sorted last;
+            // PersistentSortOrder carries that column's order.
+            if (_lvwColumnSorter == null) _lvwColumnSorter = new ListViewColumnSorter();
             ListViewItemSorter = _lvwColumnSorter;
-            // Clicking the column that matches the sorter's starting column toggles between
-            // ascending and descending; any other column always sorts ascending.
+            // Clicking the column sorted last (column 0 at first) toggles between ascending and
+            // descending; any other column sorts ascending.
             if (e.Column == _lvwColumnSorter.SortColumn)
             {
                 if (PersistentSortOrder == SortOrder.Ascending)
@@ -264,7 +263,8 @@ namespace RapidStreams.ExtendedControls.ListView
             else
             {
                 _lvwColumnSorter.SortColumn = e.Column;
-                _lvwColumnSorter.Order = SortOrder.Ascending;
+                PersistentSortOrder = SortOrder.Ascending;
+                _lvwColumnSorter.Order = PersistentSortOrder;
             }
             Sort();
             
