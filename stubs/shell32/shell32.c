@@ -79,10 +79,9 @@ int SHFileOperation(SHFILEOPSTRUCT *op)
 {
     char source[PATH_MAX], target[PATH_MAX * 2], folder[PATH_MAX];
     const wchar16 *from = op->pFrom, *to = op->pTo;
-    int failed = 0, sources = count_items(from);
-    int each = op->fFlags & FOF_MULTIDESTFILES;
+    int failed = 0, each = op->fFlags & FOF_MULTIDESTFILES;
 
-    if (op->wFunc != FO_MOVE || (each && count_items(to) != sources))
+    if (op->wFunc != FO_MOVE || (each && count_items(to) != count_items(from)))
         return 1;
     if (!each) next_item(op->pTo, folder, sizeof folder);
     while (from && *from) {
