@@ -9,7 +9,7 @@ namespace RapidStreams.ExtendedControls.ListView
     public class ListViewEx : System.Windows.Forms.ListView
     {
         private const string Reorder = "Reorder";
-        private DragFunctionanlity DragFunction { get; set; }
+        private DragFunctionality DragFunction { get; set; }
         private bool? reorderInitiated;
         public delegate void ListViewFilesDroppedEventHandler(object sender, ListViewFilesDroppedEventArgs e);
         public event ListViewFilesDroppedEventHandler FilesDropped;
@@ -75,7 +75,7 @@ namespace RapidStreams.ExtendedControls.ListView
 
         private SortOrder PersistentSortOrder { get; set; }
 
-        private enum DragFunctionanlity
+        private enum DragFunctionality
         {
             Reorder,
             FileDrop,
@@ -89,7 +89,7 @@ namespace RapidStreams.ExtendedControls.ListView
             ListViewHitTestInfo info = this.HitTest(point);
             ListViewItem dropItem = info.Item;
 
-            if (DragFunction.Equals(DragFunctionanlity.FileDrop))
+            if (DragFunction.Equals(DragFunctionality.FileDrop))
             {
                 string[] files = (string[])e.Data.GetData(DataFormats.FileDrop, false);
                 // Dropped paths are sorted by ordinal string order, so handlers receive them in a
@@ -103,7 +103,7 @@ namespace RapidStreams.ExtendedControls.ListView
                     };
                 InvokeListViewFilesDropped(eArgs);
             }
-            else if (DragFunction.Equals(DragFunctionanlity.TextDrop))
+            else if (DragFunction.Equals(DragFunctionality.TextDrop))
             {
                 // Drag-over also takes RTF and HTML as text, so those are read when plain text is
                 // absent.
@@ -115,7 +115,7 @@ namespace RapidStreams.ExtendedControls.ListView
                 };
                 InvokeListViewTextDropped(eArgs);
             }
-            else if (reorderInitiated == true && DragFunction.Equals(DragFunctionanlity.Reorder))
+            else if (reorderInitiated == true && DragFunction.Equals(DragFunctionality.Reorder))
             {
                 if (!EnableItemReordering)
                     return;
@@ -163,7 +163,7 @@ namespace RapidStreams.ExtendedControls.ListView
             if (EnableFileDrops && e.Data.GetDataPresent(DataFormats.FileDrop))
             {
                 e.Effect = DragDropEffects.Copy;
-                DragFunction = DragFunctionanlity.FileDrop;
+                DragFunction = DragFunctionality.FileDrop;
             }
             else if (EnableItemReordering && reorderInitiated==true && e.Data.GetDataPresent(DataFormats.Text))
             {
@@ -193,7 +193,7 @@ namespace RapidStreams.ExtendedControls.ListView
                 {
                     e.Effect = DragDropEffects.Move;
                     dragToItem.EnsureVisible();
-                    DragFunction = DragFunctionanlity.Reorder;
+                    DragFunction = DragFunctionality.Reorder;
                 }
                 else
                 {
@@ -203,7 +203,7 @@ namespace RapidStreams.ExtendedControls.ListView
             else if (EnableTextDrops && (e.Data.GetDataPresent(DataFormats.Text) || e.Data.GetDataPresent(DataFormats.Rtf) || e.Data.GetDataPresent(DataFormats.Html)))
             {
                 e.Effect = DragDropEffects.Copy;
-                DragFunction = DragFunctionanlity.TextDrop;
+                DragFunction = DragFunctionality.TextDrop;
             }
         }
 
