@@ -171,14 +171,14 @@ namespace Excavator.Forms
 
             diggingFiles.ForEach(s => files.Add(s.FullName));
 
-            WindowsFileOperations hyrdaOps = new WindowsFileOperations
+            WindowsFileOperations fileOperations = new WindowsFileOperations
                                                  {
                                                      Flags = {RenameOnCollision = autoCollisionRename}
                                                  };
 
-            if (hyrdaOps.MoveToFolder(files, dumpSite))
+            if (fileOperations.MoveToFolder(files, dumpSite))
             {
-                // Because sometime hydra cant complete a move or copy operation, lets make sure the folder is deleted
+                // Because sometime the shell cant complete a move or copy operation, lets make sure the folder is deleted
                 dirInfo.EnumerateDirectories().ToList().ForEach(s => Directory.Delete(s.FullName, true));
             }
         }
@@ -222,13 +222,13 @@ namespace Excavator.Forms
                     Directory.CreateDirectory(selectedPath);
                 }
 
-                WindowsFileOperations hyrdaOps = new WindowsFileOperations
+                WindowsFileOperations fileOperations = new WindowsFileOperations
                                                      {
                                                          Flags =
                                                              {RenameOnCollision = autoCollisionRename}
                                                      };
 
-                hyrdaOps.MoveToFolder(items, selectedPath);
+                fileOperations.MoveToFolder(items, selectedPath);
             }
         }
 
