@@ -13,8 +13,7 @@ namespace RapidStreams
         {
             using (var client = new System.Net.WebClient())
             {
-                var result = client.DownloadString(url);
-                return result;
+                return client.DownloadString(url);
             }
         }
 

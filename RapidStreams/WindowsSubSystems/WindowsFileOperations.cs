@@ -112,11 +112,9 @@ namespace RapidStreams.WindowsSubSystems
 			// Flags are read at call time, so changes made to Flags after construction apply to
 			// the next operation.
 			_ShFile.fFlags = Flags.Flag;
-			int ret = NativeMethods.SHFileOperation( ref _ShFile );
 			// Any nonzero shell result counts as failure, and the code itself is not passed back
 			// to the caller.
-			if ( ret == 0 ) return true;
-			return false;
+			return NativeMethods.SHFileOperation( ref _ShFile ) == 0;
 		}
 
 		/// <summary>
